@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ShowProductView : MonoBehaviour {
+
+	public static void ShowStoreProductView(string myProductId)
+	{
+	}
+}
