@@ -51,7 +51,7 @@ public class Prefs
 
 	public static void SetHighScoreInMeters(int score)
 	{
-		SecurePlayerPrefs.SetFloat(KEY_HIGH_SCORE_IN_METERS, score, "SECRET_KEY");
+		SecurePlayerPrefs.SetInt(KEY_HIGH_SCORE_IN_METERS, score, "SECRET_KEY");
 	}
 	public static int getHighScoreInMeters(int defaultScore = 0)
 	{

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ReachabilityChecker
+{
+	public static bool IsReachable()
+	{
+		return Application.internetReachability != NetworkReachability.NotReachable;
+	}
+}
