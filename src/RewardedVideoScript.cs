@@ -16,6 +16,7 @@ public class RewardedVideoScript : MonoBehaviour {
 	private void OnDisable()
 	{
 		AdsManager.RewardedVideoFinishedEvent -= VideoFinished;
+		AdsManager.RewardedVideoStartedEvent -= VideoStarted;
 	}
 	public void ButtonClicked() {
 		adsManager.ShowRewardedVideo();
