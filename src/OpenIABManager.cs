@@ -68,8 +68,8 @@ public class OpenIABManager : MonoBehaviour {
 		}
 	}
 
-	private void OnQueryInventorySucceededEvent(Inventory json) {
-		if(json.HasPurchase(this.removeAdsProductId))
+	private void OnQueryInventorySucceededEvent(Inventory inventory) {
+		if(inventory.HasPurchase(this.removeAdsProductId))
 		{
 			removeAds();
 		}
@@ -83,21 +83,21 @@ public class OpenIABManager : MonoBehaviour {
 	private void OnQueryInventoryFailedEvent(string error) {
 	}
 
-	private void OnPurchaseSucceededEvent(Purchase empty) {
-		if(empty.Sku.Equals(removeAdsProductId))
+	private void OnPurchaseSucceededEvent(Purchase purchase) {
+		if(purchase.Sku.Equals(removeAdsProductId))
 		{
 			removeAds();
 		}
 	}
 
-	private void OnPurchaseFailedEvent(int num, string empty) {
+	private void OnPurchaseFailedEvent(int errorCode, string error) {
 		NotPurchased();
 	}
 
-	private void OnConsumeSucceededEvent(Purchase success) {
+	private void OnConsumeSucceededEvent(Purchase purchase) {
 	}
 	
-	private void OnConsumeFailedEvent(string empty) {
+	private void OnConsumeFailedEvent(string error) {
 	}
 
 	private void removeAds()
