@@ -61,17 +61,17 @@ public class UnityLocalNotifications
 			//A message with Priority of 1 gets the count of messages sharing its Minutes.
 			//the rest of the messages will be less by one each time.
 
-			string save = "UPDATE LocalPush SET Priority = CASE WHEN (CAST(LocalPush.Priority as integer) = 1) THEN (select count(*) from LocalPush b where b.Minutes = LocalPush.Minutes) ELSE (LocalPush.Priority - 1) END WHERE (CAST(Minutes as integer) <= " + Math.Floor(elapsed.TotalMinutes) + ")";
+			string strSQL = "UPDATE LocalPush SET Priority = CASE WHEN (CAST(LocalPush.Priority as integer) = 1) THEN (select count(*) from LocalPush b where b.Minutes = LocalPush.Minutes) ELSE (LocalPush.Priority - 1) END WHERE (CAST(Minutes as integer) <= " + Math.Floor(elapsed.TotalMinutes) + ")";
 
-			DAL.FreeSQLNonQuery(save);
+			DAL.FreeSQLNonQuery(strSQL);
 
-			DataTable o_Test = DAL.FreeSQLQuery(" SELECT Minutes, String " +
-			                                    " FROM LocalPush " + 
-			                                    " WHERE CAST(Priority as integer) = 1 ");
+			DataTable o_DataTable = DAL.FreeSQLQuery(" SELECT Minutes, String " +
+			                                         " FROM LocalPush " + 
+			                                         " WHERE CAST(Priority as integer) = 1 ");
 
 			Debug.LogError("Local push step 2.");
 
-			foreach(DataRow o_Row in o_Test.Rows)
+			foreach(DataRow o_Row in o_DataTable.Rows)
 			{
 				string strColumn = string.Empty;
 
@@ -79,21 +79,21 @@ public class UnityLocalNotifications
 
 				string strMinutes = string.Empty;
 
-				object x, y;
+				object objString, objMinutes;
 
-				if(o_Row.TryGetValue("String", out x))
+				if(o_Row.TryGetValue("String", out objString))
 				{
 					Debug.LogError("Local push step 3.");
 
-					strColumn = Convert.ToString(x);
+					strColumn = Convert.ToString(objString);
 
 					strColumn = strColumn.Replace("[X]", Prefs.getHighScoreInMeters().ToString());
 
 					Debug.LogError("Local push step 4.");
 
-					if(o_Row.TryGetValue("Minutes", out y))
+					if(o_Row.TryGetValue("Minutes", out objMinutes))
 					{
-						strMinutes = y.ToString();
+						strMinutes = objMinutes.ToString();
 
 						Debug.LogError("Local push step 5.");
 
@@ -101,9 +101,9 @@ public class UnityLocalNotifications
 						{
 							Debug.LogError("Local push step 6.");
 
-							int nDelayedScheduleMilliseconds = (60 /* sec*/ * nMinutes) ;
+							int nDelayedScheduleSeconds = (60 /* sec*/ * nMinutes) ;
 
-							NotificationManager.Instance.ScheduleNotification("Balls & Holes", strColumn, nDelayedScheduleMilliseconds);
+							NotificationManager.Instance.ScheduleNotification("Balls & Holes", strColumn, nDelayedScheduleSeconds);
 
 							Debug.LogError("Local push scheduled.");
 						}
