@@ -1,5 +1,4 @@
 using UnityEngine;
-using Facebook.MiniJSON;
 
 public class FacebookManager : MonoBehaviour {
 
@@ -35,17 +34,17 @@ public class FacebookManager : MonoBehaviour {
 
 	public void PostHighScoreEvent(int score)
 	{
-		int [] ar = new int[]{100, 200, 300, 400, 500, 600, 700};
+		int [] scoreMilestones = new int[]{100, 200, 300, 400, 500, 600, 700};
 
 		int lastScore = Prefs.getLastFacebookLoggedScore();
 
 		if(score > lastScore)
 		{
-			for(int i = 0; i < ar.Length; i++)
+			for(int i = 0; i < scoreMilestones.Length; i++)
 			{
-				if(lastScore < ar[i] && score >= ar[i])
+				if(lastScore < scoreMilestones[i] && score >= scoreMilestones[i])
 				{
-					FB.AppEvents.LogEvent("High Score " + ar[i]);
+					FB.AppEvents.LogEvent("High Score " + scoreMilestones[i]);
 				}
 			}
 
@@ -64,12 +63,10 @@ public class FacebookManager : MonoBehaviour {
 
 	private void PostFeed()
 	{
-		string pictureToShare = this.pictureUrl;
-
 		FB.Feed(
 			linkCaption: this.caption,
 			link: shareUrl,
-			picture: pictureToShare,
+			picture: this.pictureUrl,
 			linkName: this.appName,
 			linkDescription: this.message
 			);

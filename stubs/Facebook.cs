@@ -2,10 +2,6 @@
 // ActivateApp and LogEvent print what they log.
 using System;
 
-namespace Facebook.MiniJSON
-{
-}
-
 public class FBResult
 {
 }
