@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using System.Security.Cryptography;
 
 public static class RateUs {
 	private static int m_GameEndingsCount = 0;
@@ -45,12 +44,10 @@ public static class RateUs {
 										Prefs.setRateUsDisable();
 									}
 
-									string app_url = strAppStoreURL;
-
 									// In case they out from the app to leave a review, backgrounding will not trigger
 									SecurePlayerPrefs.SetInt("OutFromAppForActions", 1, "SECRET_KEY");
 
-									AndroidRateUsPopUp rateUsPopup = AndroidRateUsPopUp.Create("Rate us!", "Don't hate us.", app_url, "Rate app", "Later", "No, thanks");
+									AndroidRateUsPopUp rateUsPopup = AndroidRateUsPopUp.Create("Rate us!", "Don't hate us.", strAppStoreURL, "Rate app", "Later", "No, thanks");
 									rateUsPopup.OnComplete += result => {
 										switch (result) {
 											case AndroidDialogResult.RATED:
