@@ -88,9 +88,9 @@ public class Prefs
 		return SecurePlayerPrefs.GetString(KEY_TIME_SINCE_LAST_PLAYED, string.Empty, "SECRET_KEY");
     }
 
-    public static void setTimeSincePlayed(string fTimeSincePlayed)
+    public static void setTimeSincePlayed(string strTimeSincePlayed)
     {
-        SecurePlayerPrefs.SetString(KEY_TIME_SINCE_LAST_PLAYED, fTimeSincePlayed, "SECRET_KEY");
+        SecurePlayerPrefs.SetString(KEY_TIME_SINCE_LAST_PLAYED, strTimeSincePlayed, "SECRET_KEY");
     }
 
 	public static string getAccessToken()
