@@ -13,7 +13,7 @@ public class PlayerAnimationController : MonoBehaviour {
     public void SetColor(int colorIndex)
     {
         // Any out-of-range index falls back to body 0; Awake's 2 needs three bodies.
-        _colorIndex = ((colorIndex >= 0) && (colorIndex < (PlayerBodyGameObjects.Length)) ? colorIndex : 0);
+        _colorIndex = colorIndex >= 0 && colorIndex < PlayerBodyGameObjects.Length ? colorIndex : 0;
 
         for (int i = 0; i < PlayerBodyGameObjects.Length; i++)
             PlayerBodyGameObjects[i].SetActive(false);
