@@ -44,9 +44,9 @@ public class GameServiceManager : MonoBehaviour {
 		if(score > 0)
 		{
 			#if UNITY_ANDROID
-			Social.ReportScore(score, googlePlayGamesLeaderBoardID, (bool success2) => 
+			Social.ReportScore(score, googlePlayGamesLeaderBoardID, (bool success) => 
 			                   {
-				if (!success2) 
+				if (!success) 
 				{
 					SecurePlayerPrefs.SetInt("FailedToPostHighScore", 1, "SECRET_KEY");
 				} 
